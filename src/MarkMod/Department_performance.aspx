@@ -56,6 +56,35 @@
                         </td>
                     </tr>
                     <tr>
+                        <td colspan="5">
+                            <asp:CheckBox ID="cbdegree" runat="server" Text="Select All" AutoPostBack="True"
+                                Font-Bold="True" Font-Names="Book Antiqua" Font-Size="Medium" OnCheckedChanged="cbdegree_CheckedChanged" />
+                            <asp:CheckBoxList ID="cblDepartment" runat="server" AutoPostBack="True" RepeatDirection="Horizontal"
+                                RepeatLayout="Flow" Font-Names="Book Antiqua" Font-Size="Medium" OnSelectedIndexChanged="cblDepartment_SelectedIndexChanged">
+                            </asp:CheckBoxList>
+                            <asp:DropDownList ID="ddldepartment" runat="server" Visible="false">
+                            </asp:DropDownList>
+                        </td>
+                    </tr>
+                    <tr>
+                        <td colspan="5">
+                            <asp:Label ID="lblErrorMsg" runat="server" Font-Bold="True" Font-Names="Book Antiqua"
+                                Font-Size="Medium" ForeColor="Red" Visible="False"></asp:Label>
+                            <div id="divMainContent" runat="server">
+                                <asp:RadioButtonList ID="rblExamType" runat="server" RepeatDirection="Horizontal"
+                                    RepeatLayout="Flow" Font-Names="Book Antiqua" Font-Size="Medium">
+                                    <asp:ListItem Value="0" Text="Theory" Selected="True"></asp:ListItem>
+                                    <asp:ListItem Value="1" Text="Practical"></asp:ListItem>
+                                </asp:RadioButtonList>
+                                <asp:CheckBox ID="cbheader" runat="server" Text="Header" Font-Names="Book Antiqua"
+                                    Font-Size="Medium" />
+                                <asp:CheckBoxList ID="cblheader" runat="server" RepeatLayout="Flow" Font-Names="Book Antiqua"
+                                    Font-Size="Medium">
+                                </asp:CheckBoxList>
+                            </div>
+                        </td>
+                    </tr>
+                    <tr>
                     <td colspan="3"> <asp:Label ID="lblerror" runat="server" Font-Bold="True" Font-Names="Book Antiqua"
                         Font-Size="Medium" ForeColor="#FF3300" Style="
             height: 21px; width: 329px" Text="No Record(s) Found" Visible="False"></asp:Label></td>
@@ -96,6 +125,10 @@
                                     </asp:FilteredTextBoxExtender>
                                     <asp:Button ID="btnExcel" runat="server" Font-Bold="True" Font-Names="Book Antiqua"
                                         Font-Size="Medium" Text="Export To Excel" Width="127px" OnClick="btnxl_Click" />
+                                    <fieldset id="FSet" runat="server" visible="false" style="display: inline; border: 0">
+                                        <asp:Button ID="btnsave" runat="server" Font-Bold="True" Font-Names="Book Antiqua"
+                                            Font-Size="Medium" Text="Save" />
+                                    </fieldset>
                                     <asp:Button ID="BtnPrint" runat="server" Font-Bold="True" Font-Names="Book Antiqua"
                                         Font-Size="Medium" Text="Print" Width="127px" OnClick="btnprintmaster_Click" />
                                 </td>
@@ -112,6 +145,12 @@
                 </center>
             </asp:Panel>
             
+            <asp:Panel ID="Panel4" runat="server">
+            </asp:Panel>
+            <asp:Panel ID="Panel12" runat="server">
+            </asp:Panel>
+            <asp:Panel ID="Panel14" runat="server">
+            </asp:Panel>
             <asp:Panel ID="Panel3" runat="server" BackImageUrl="~/Menu/Top Band-2.jpg" Height="16px"
                 Style=" width: 1169px;">
             </asp:Panel>

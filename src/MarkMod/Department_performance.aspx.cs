@@ -18,6 +18,7 @@ public partial class Department_performance : System.Web.UI.Page
     #region
 
     DAccess2 d2 = new DAccess2();
+    DAccess2 da { get { return d2; } }
     DataSet ds = new DataSet();
     DataSet ds1 = new DataSet();
     DataSet dsTest = new DataSet();
@@ -33,6 +34,10 @@ public partial class Department_performance : System.Web.UI.Page
     int selectedindex = 0, collegecode = 0, grpcode = 0;
 
     HostBuffer Host = new HostBuffer();
+    string usercode { get { return Convert.ToString(ViewState["usercode"]); } set { ViewState["usercode"] = value; } }
+    string ll_home_value = "";
+    TableItemStyle style = new TableItemStyle();
+    FarPoint.Web.Spread.TextCellType Cell = new FarPoint.Web.Spread.TextCellType();
 
 
     #endregion
@@ -86,7 +91,7 @@ public partial class Department_performance : System.Web.UI.Page
             string query = "";
             if (ddlTest.Text != "")
             {
-                query = "select DFAI.halforfull,DFA.subject_no,sm.subject_name,Stud_Type,sm.subjecttype, s.subject,DFAI.Form_No,sm.Subject_Code,CONVERT(varchar(30), DFAI.user_code)+'-'+ CONVERT(varchar(30),DFAI.Form_No)+'-'+ CONVERT(varchar(30), subject_no)+'-'+ CONVERT(varchar(30), DFAI.Entry_Code) AS FormNoSubjectno from Feedback_Form_Builder BD,Feedback_Category FB,Feedback_Form_Assign_Semster FAG,Feedback_Form_Assign DFA ,Feedback_Form_Assign_Users_Indivitual DFAI,Mark_Entry M,subject S,Exam_type E,Registration R,Sub_sem SU ,Subject_Configuration SC,Subjecttype sm where R.Batch_Year=DFA.batch and FB.Category_Code=FAG.Category_Code and FAG.Category_Code=DFA.Category_Code and FAG.Batchyear=DFA.batch and FAG.Semester=DFA.Semester  and DFA.Category_Code=DFAI.Category_Code and BD.Category_Code=DFA.Category_Code and Exam_Code=Feedback_Category_Code and Exam_Month=MONTH(CONVERT(DATETIME,datefrom,103))  and Exam_Year=YEAR(CONVERT(DATETIME,DFA.datefrom,103))  and DFA.user_code=DFAI.user_code and DFA.user_code=M.user_code and DFA.form_no=DFAI.Form_No  and M.Form_Code=DFA.Form_No and S.Exam_Code=E.Exam_Code and M.Subject_No=S.Subject_No and ControlType  <>'5' and sm.Subject_Code=SU.Subject_Code and M.Subject_No=SU.Subject_No and Sub_ContinueSem<>'-1' and s.syll_code=SC.Syll_code and sm.Subject_no=SC.Subject_no and FAG.semester=SC.Semester and SC.Semester=SU.semester and SC.subType_no= sm.subType_no and IncludeforResult<>'0' and re_registration<>'1'   and DFAI.user_code in (" + Session["userlist_for_graph"] + ") and BD.Category_Code='" + Session["FormCategory"] + "' and E.Exam_Code='" + Session["ExamName"] + "' and R.Batch_Year='" + Session["batch"] + "' and M.Exam_Month='" + Session["Exam_Month"] + "' and M.Exam_year ='" + Session["Exam_Year"] + "' ";
+                query = "select DFAI.halforfull,DFA.subject_no,sm.subject_name,Stud_Type,sm.subjecttype, s.subject,DFAI.Form_No,sm.Subject_Code,CONVERT(varchar(30), DFAI.user_code)+'-'+ CONVERT(varchar(30),DFAI.Form_No)+'-'+ CONVERT(varchar(30), M.subject_no)+'-'+ CONVERT(varchar(30), DFAI.Entry_Code) AS FormNoSubjectno from Feedback_Form_Builder BD,Feedback_Category FB,Feedback_Form_Assign_Semster FAG,Feedback_Form_Assign DFA ,Feedback_Form_Assign_Users_Indivitual DFAI,Mark_Entry M,subject S,Exam_type E,Registration R,Sub_sem SU ,Subject_Configuration SC,Subjecttype sm where R.Batch_Year=DFA.batch and FB.Category_Code=FAG.Category_Code and FAG.Category_Code=DFA.Category_Code and FAG.Batchyear=DFA.batch and FAG.Semester=DFA.Semester  and DFA.Category_Code=DFAI.Category_Code and BD.Category_Code=DFA.Category_Code and E.Exam_Code=Feedback_Category_Code and E.Exam_Month=MONTH(CONVERT(DATETIME,datefrom,103))  and E.Exam_Year=YEAR(CONVERT(DATETIME,DFA.datefrom,103))  and DFA.user_code=DFAI.user_code and DFA.user_code=M.user_code and DFA.form_no=DFAI.Form_No  and M.Form_Code=DFA.Form_No and S.Exam_Code=E.Exam_Code and M.Subject_No=S.Subject_No and ControlType  <>'5' and sm.Subject_Code=SU.Subject_Code and M.Subject_No=SU.Subject_No and Sub_ContinueSem<>'-1' and s.syll_code=SC.Syll_code and sm.Subject_no=SC.Subject_no and FAG.semester=SC.Semester and SC.Semester=SU.semester and SC.subType_no= sm.subType_no and IncludeforResult<>'0' and re_registration<>'1'   and DFAI.user_code in (" + Session["userlist_for_graph"] + ") and BD.Category_Code='" + Session["FormCategory"] + "' and E.Exam_Code='" + Session["ExamName"] + "' and R.Batch_Year='" + Session["batch"] + "' and M.Exam_Month='" + Session["Exam_Month"] + "' and M.Exam_year ='" + Session["Exam_Year"] + "' ";
             }
             DataSet dset = da.select_method_wo_parameter(query, "Text");
 
@@ -137,7 +142,7 @@ public partial class Department_performance : System.Web.UI.Page
                     if (Convert.ToString(Session["userlist_for_graph"]) != "")
                     {
 
-                        string topper_useful = "select CONVERT(varchar(30), DFAI.user_code)+'-'+ CONVERT(varchar(30), subject_no) + '-'+ CONVERT(varchar(30), DFAI.Entry_Code) AS FormNoSubjectno from Mark_Entry M,Feedback_Form_Assign A,Feedback_Form_Assign_Users_Indivitual DFAI where A.Form_no=M.Form_Code and A.user_code=M.user_code and DFAI.user_code=M.user_code and DFAI.Form_No=A.Form_no and  DFAI.user_code in (" + Session["userlist_for_graph"] + ") and A.Category_Code='" + Session["FormCategory"] + "' and Exam_Code='" + Session["ExamName"] + "' and batch='" + Session["batch"] + "' and Exam_Month='" + Session["Exam_Month"] + "' and Exam_year ='" + Session["Exam_Year"] + "' and CONVERT(varchar(30), DFAI.user_code)+'-'+ CONVERT(varchar(30), subject_no) + '-'+ CONVERT(varchar(30), DFAI.Entry_Code)='" + Reg + "' ";
+                        string topper_useful = "select CONVERT(varchar(30), DFAI.user_code)+'-'+ CONVERT(varchar(30), A.subject_no) + '-'+ CONVERT(varchar(30), DFAI.Entry_Code) AS FormNoSubjectno from Mark_Entry M,Feedback_Form_Assign A,Feedback_Form_Assign_Users_Indivitual DFAI where A.Form_no=M.Form_Code and A.user_code=M.user_code and DFAI.user_code=M.user_code and DFAI.Form_No=A.Form_no and  DFAI.user_code in (" + Session["userlist_for_graph"] + ") and A.Category_Code='" + Session["FormCategory"] + "' and Exam_Code='" + Session["ExamName"] + "' and batch='" + Session["batch"] + "' and Exam_Month='" + Session["Exam_Month"] + "' and Exam_year ='" + Session["Exam_Year"] + "' and CONVERT(varchar(30), DFAI.user_code)+'-'+ CONVERT(varchar(30), A.subject_no) + '-'+ CONVERT(varchar(30), DFAI.Entry_Code)='" + Reg + "' ";
                         DataSet dsTopperStudents = d2.select_method_wo_parameter(topper_useful, "Text");
 
                         if (dsTopperStudents.Tables[0].Rows.Count > 0)
@@ -269,7 +274,7 @@ public partial class Department_performance : System.Web.UI.Page
                         Session["USerCode"] = Convert.ToString(Dsfeedback.Tables[0].Rows[0]["UserCode"]);
                     }
 
-                    string subject = d2.GetFunction("Select Header_Name from UserSettings where UserCode in (" + usercode + ") AND Header_Name ='Borderline' and Application_code in (select Application_code from Application where Header_deleted=92 and batch in (" + ddldepartment.SelectedValue + ") and form_code in(" + ddlTest.SelectedValue + ") and College_Code =" + collegecode + ")");
+                    string subject = d2.GetFunction("Select Header_Name from UserSettings where UserCode in (" + usercode + ") AND Header_Name ='Borderline' and Application_code in (select Application_code from Application where Header_deleted=92 and batch in ('" + ddldepartment.SelectedValue + "') and form_code in(" + ddlTest.SelectedValue + ") and College_Code =" + collegecode + ")");
                     if (subject == "Header_Field_Value" && Convert.ToString(Session["Superduperallotcode"]) == "15")
                     {
                         cbheader.Visible = false;
@@ -328,7 +333,7 @@ public partial class Department_performance : System.Web.UI.Page
     public void BindcollegeSetting()
     {
 
-        Panel1.Visible = false;
+        Panel1.Visible = true;
         Panel4.Visible = false;
         Panel12.Visible = false;
         Panel14.Visible = false;
@@ -343,6 +348,8 @@ public partial class Department_performance : System.Web.UI.Page
             grpcode = Convert.ToInt16(grpstaff[1]);
             GroupUser = grpstaff[0].ToString();
         }
+        ViewState["CollegeCode"] = collegecode;
+        ViewState["GrpCode"] = grpcode;
         string college = "";
         if (ddlcollege.Items.Count > 0)
         {
@@ -420,6 +427,24 @@ public partial class Department_performance : System.Web.UI.Page
 
     public void RollyBindmethod()
     {
+        string departments = "";
+        foreach (ListItem item in cblDepartment.Items)
+        {
+            if (item.Selected == true)
+            {
+                departments += (departments == "" ? "'" : ",'") + item.Value + "'";
+            }
+        }
+        string userlist = "";
+        if (departments != "")
+        {
+            DataSet dsstudents = d2.select_method_wo_parameter("select distinct r.user_code from Registration r,Degree g,Department dt where r.degree_code=g.Degree_Code and g.Dept_Code=dt.Dept_Code and dt.Dept_Name in (" + departments + ")", "Text");
+            foreach (DataRow dr in dsstudents.Tables[0].Rows)
+            {
+                userlist += (userlist == "" ? "'" : ",'") + dr["user_code"] + "'";
+            }
+        }
+        Session["userlist_for_graph"] = userlist;
     }
 
     protected void cblDepartment_SelectedIndexChanged(object sender, EventArgs e)
@@ -457,5 +482,34 @@ public partial class Department_performance : System.Web.UI.Page
                 }
             }
         }
+        RollyBindmethod();
+    }
+
+    public string GetCorrespondingKey(string value, string criteria)
+    {
+        return d2.GetFunction("select MasterCode from CO_MasterValues where MasterValue='" + value + "' and MasterCriteria='" + criteria + "'");
+    }
+
+    protected void ddlTest_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        settingsForGraph();
+    }
+
+    protected void btnxl_Click(object sender, EventArgs e)
+    {
+        string reportname = txtexcelname.Text.Trim();
+        if (reportname == "")
+        {
+            lblerr.Text = "Please Enter Your Report Name";
+            lblerr.Visible = true;
+            return;
+        }
+        System.IO.StringWriter excel = new System.IO.StringWriter();
+        FpSpread1.RenderControl(new HtmlTextWriter(excel));
+        Response.Clear();
+        Response.ContentType = "application/vnd.ms-excel";
+        Response.AddHeader("Content-Disposition", "attachment; filename=" + reportname + ".xls");
+        Response.Write(excel.ToString());
+        Response.End();
     }
 }
