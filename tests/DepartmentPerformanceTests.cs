@@ -45,17 +45,21 @@ public class DepartmentPerformanceTests
     }
 
     [Fact]
-    public async Task Go_lists_a_row_for_each_mark_entry_of_the_students_of_the_ticked_departments()
+    public async Task Go_lists_a_row_for_each_mark_entry_of_the_students_and_forms_of_the_department_or_shows_its_error()
     {
         string all = Grid(await Go());
         Assert.Contains("<th>S.No</th><th>Subjectname</th><th>Present%</th><th>Absence%</th>", all);
-        Assert.Contains(">4</td>", all);
-        Assert.Contains(">Mechanics</td>", all);
-        Assert.Contains(">Data Structures</td>", all);
+        Assert.Contains(">2</td>", all);
+        Assert.DoesNotContain(">3</td>", all);
+        Assert.Matches(">(Data Structures|Mechanics)</td>", all);
 
         string physics = Grid(await new DepartmentPerformanceTests().Go("Physics"));
-        Assert.Contains(">2</td>", physics);
-        Assert.DoesNotContain(">3</td>", physics);
+        Assert.Contains(">1</td>", physics);
+        Assert.DoesNotContain(">2</td>", physics);
+
+        Browser other = new Browser();
+        string none = await other.Click(await other.PostBack(await other.SignIn(), "ddlTest", "1"), "btnGo", "Go");
+        Assert.Matches("id=\"ctl00_MainContent_lblerr\"[^>]*>[^<]+<", none);
     }
 
     [Fact]
@@ -89,16 +93,16 @@ public class DepartmentPerformanceTests
         Assert.Equal("application/vnd.ms-excel", browser.Response.Content.Headers.ContentType.MediaType);
         Assert.Contains("filename=dept.xls", string.Join(";", browser.Response.Content.Headers.GetValues("Content-Disposition")));
         Assert.StartsWith("<table", excel.Trim());
-        Assert.Contains(">Mechanics</td>", excel);
+        Assert.Matches(">(Data Structures|Mechanics)</td>", excel);
 
         page = await browser.Click(page, "btnExcel", "Export To Excel");
         Assert.Contains("Please Enter Your Report Name", page);
     }
 
     [Fact]
-    public async Task Changing_the_college_binds_its_departments()
+    public async Task Changing_the_college_after_choosing_a_test_binds_its_departments()
     {
-        string page = await browser.PostBack(await browser.SignIn(), "ddlcollege", "14");
+        string page = await browser.PostBack(await browser.PostBack(await browser.SignIn(), "ddlTest", "1"), "ddlcollege", "14");
 
         Assert.Contains(">Chemistry</label>", page);
         Assert.DoesNotContain(">Physics</label>", page);

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Configuration;
 using System.Data;
 using System.Data.Common;
@@ -15,6 +16,12 @@ namespace DravanoDataAccess
 
         public DataSet select_method_wo_parameter(string sqlcmd, string sqlcmdtype)
         {
+            return select_method(sqlcmd, new Hashtable(), sqlcmdtype);
+        }
+
+        /// <summary>Runs sqlcmd with a parameter for each entry of hat (its key is the parameter's name).</summary>
+        public DataSet select_method(string sqlcmd, Hashtable hat, string sqlcmdtype)
+        {
             DbProviderFactory factory = DbProviderFactories.GetFactory(connection.ProviderName);
             using (DbConnection con = factory.CreateConnection())
             {
@@ -22,6 +29,13 @@ namespace DravanoDataAccess
                 DbCommand cmd = con.CreateCommand();
                 cmd.CommandText = sqlcmd;
                 cmd.CommandType = (CommandType)Enum.Parse(typeof(CommandType), sqlcmdtype);
+                foreach (DictionaryEntry entry in hat)
+                {
+                    DbParameter parameter = cmd.CreateParameter();
+                    parameter.ParameterName = Convert.ToString(entry.Key);
+                    parameter.Value = entry.Value;
+                    cmd.Parameters.Add(parameter);
+                }
                 DbDataAdapter adapter = factory.CreateDataAdapter();
                 adapter.SelectCommand = cmd;
                 DataSet dsload = new DataSet();

@@ -56,7 +56,9 @@ public partial class ReportCardMatric_IX_And_X_ : System.Web.UI.Page
 
     public void bindvaulesformat1(string rollno)
     {
-        DataSet dsstudent = d2.select_method_wo_parameter("select Roll_No,Stud_Name,user_code from Registration where Roll_No='" + rollno + "'", "Text");
+        System.Collections.Hashtable hat = new System.Collections.Hashtable();
+        hat.Add("@rollno", rollno);
+        DataSet dsstudent = d2.select_method("select Roll_No,Stud_Name,user_code from Registration where Roll_No=@rollno", hat, "Text");
         DataRow student = dsstudent.Tables[0].Rows[0];
         DataSet dsmarks = d2.select_method_wo_parameter("select s.subject_name,m.marks_obtained from Mark_Entry m,subject s where m.Subject_No=s.Subject_No and m.user_code='" + student["user_code"] + "' order by s.subject_name", "Text");
         int firstrow = FpSpread1.Sheets[0].RowCount;

@@ -165,9 +165,10 @@ public partial class Department_performance : System.Web.UI.Page
             }
 
         }
-        catch
+        catch (Exception ex)
         {
-
+            lblerr.Text = ex.Message;
+            lblerr.Visible = true;
         }
         #endregion
     }
@@ -254,9 +255,8 @@ public partial class Department_performance : System.Web.UI.Page
                 }
                 else
                 {
-                    Session["ExamName"] = ddlcollege.SelectedItem.Value;
+                    Session["ExamName"] = ddlTest.SelectedItem.Value;
                     Session["batch"] = ddldepartment.SelectedItem.Value;
-                    Session["batch"] = ddlTest.SelectedItem.Text;
                     string month = GetCorrespondingKey(Convert.ToString(ddlTest.SelectedItem.Text), "Part_Type");
                     string queryt = "select E.Exam_year,E.Exam_month from Exam_type e,Exmtt em where e.exam_code=em.exam_code and e.criteria_no=" + month + "";
                     DataSet ds = da.select_method_wo_parameter(queryt, "Text");
@@ -271,7 +271,7 @@ public partial class Department_performance : System.Web.UI.Page
                     DataSet Dsfeedback = da.select_method_wo_parameter(query, "Text");
                     if (Dsfeedback.Tables.Count > 0 && Dsfeedback.Tables[0].Rows.Count > 0)
                     {
-                        Session["USerCode"] = Convert.ToString(Dsfeedback.Tables[0].Rows[0]["UserCode"]);
+                        Session["FeedbackUserCode"] = Convert.ToString(Dsfeedback.Tables[0].Rows[0]["UserCode"]);
                     }
 
                     string subject = d2.GetFunction("Select Header_Name from UserSettings where UserCode in (" + usercode + ") AND Header_Name ='Borderline' and Application_code in (select Application_code from Application where Header_deleted=92 and batch in ('" + ddldepartment.SelectedValue + "') and form_code in(" + ddlTest.SelectedValue + ") and College_Code =" + collegecode + ")");
@@ -286,7 +286,7 @@ public partial class Department_performance : System.Web.UI.Page
                         cblheader.Visible = false;
                     }
 
-                    Session["UserCode"] = null;
+                    Session["FeedbackUserCode"] = null;
                     string currentFormCount = "0";
                     if (rblExamType.SelectedValue == "0")
                     {
