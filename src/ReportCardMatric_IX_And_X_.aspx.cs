@@ -33,7 +33,7 @@ public partial class ReportCardMatric_IX_And_X_ : System.Web.UI.Page
                 bindheaderformat1();
                 booleanheaderformat1 = false;
             }
-            bindvaulesformat1(rollno);
+            bindvaluesformat1(rollno);
         }
         catch(Exception e)
         {
@@ -54,7 +54,7 @@ public partial class ReportCardMatric_IX_And_X_ : System.Web.UI.Page
         FpSpread1.Sheets[0].ColumnHeader.Cells[0, 3].Text = "Marks";
     }
 
-    public void bindvaulesformat1(string rollno)
+    public void bindvaluesformat1(string rollno)
     {
         System.Collections.Hashtable hat = new System.Collections.Hashtable();
         hat.Add("@rollno", rollno);

@@ -375,7 +375,7 @@ public partial class Department_performance : System.Web.UI.Page
             ddldepartment.DataBind();
 
         }
-        RollyBindmethod();
+        BindStudentList();
 
     }
     protected void cbdegree_CheckedChanged(object sender, EventArgs e)
@@ -398,34 +398,34 @@ public partial class Department_performance : System.Web.UI.Page
             }
 
         }
-        RollyBindmethod();
+        BindStudentList();
     }
     protected void cblDegree_OnSelectedIndexChanged(object sender, EventArgs e)
     {
-        RollyBindmethod();
+        BindStudentList();
     }
 
     protected void cbdegree1_CheckedChanged(object sender, EventArgs e)
     {
-        RollyBindmethod();
+        BindStudentList();
     }
 
     protected void cblDegree1_OnSelectedIndexChanged(object sender, EventArgs e)
     {
-        RollyBindmethod();
+        BindStudentList();
     }
 
     protected void cbdegree2_CheckedChanged(object sender, EventArgs e)
     {
-        RollyBindmethod();
+        BindStudentList();
     }
 
     protected void cblDegree2_OnSelectedIndexChanged(object sender, EventArgs e)
     {
-        RollyBindmethod();
+        BindStudentList();
     }
 
-    public void RollyBindmethod()
+    public void BindStudentList()
     {
         string departments = "";
         foreach (ListItem item in cblDepartment.Items)
@@ -482,7 +482,7 @@ public partial class Department_performance : System.Web.UI.Page
                 }
             }
         }
-        RollyBindmethod();
+        BindStudentList();
     }
 
     public string GetCorrespondingKey(string value, string criteria)
