@@ -15,7 +15,7 @@ public partial class ReportCardMatric_IX_And_X_ : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        foreach (string rollno in Convert.ToString(Request.QueryString["rollno"]).Split(','))
+        foreach (string rollno in Request.QueryString["rollno"].Split(','))
         {
             bindstudentmark(rollno);
         }

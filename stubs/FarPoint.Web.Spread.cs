@@ -159,8 +159,4 @@ namespace FarPoint.Web.Spread
     public class TextCellType
     {
     }
-
-    public class Printing
-    {
-    }
 }

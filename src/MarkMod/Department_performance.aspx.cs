@@ -61,9 +61,6 @@ public partial class Department_performance : System.Web.UI.Page
 
             usercode = Session["usercode"].ToString();
             collegecode = Convert.ToInt32(Session["collegecode"].ToString());
-
-            usercode = Session["usercode"].ToString();
-            collegecode = Convert.ToInt32(Session["collegecode"].ToString());
             ddlcollege.Visible = false;
             BindcollegeSetting();
 
@@ -114,7 +111,6 @@ public partial class Department_performance : System.Web.UI.Page
                 style.Font.Size = FontUnit.Medium;
                 style.HorizontalAlign = HorizontalAlign.Center;
                 style.VerticalAlign = VerticalAlign.Middle;
-                style.HorizontalAlign = HorizontalAlign.Center;
                 FpSpread1.Width = 400;
                 FpSpread1.Height = 400;
                 FpSpread1.Sheets[0].ColumnCount += 4;
@@ -134,7 +130,7 @@ public partial class Department_performance : System.Web.UI.Page
                 FpSpread1.Sheets[0].ColumnHeader.Rows.Get(1).BackColor = System.Drawing.Color.GhostWhite;
                 FpSpread1.Sheets[0].RowCount = 1;
                 int sno = 0;
-                string Acess_Degree = Convert.ToString(GetCorrespondingKey("dashPublic", "Padmin"));
+                string Acess_Degree = GetCorrespondingKey("dashPublic", "Padmin");
 
                 for (int row = 0; row < dset.Tables[0].Rows.Count; row++)
                 {
@@ -177,8 +173,6 @@ public partial class Department_performance : System.Web.UI.Page
     {
         try
         {
-            FarPoint.Web.Spread.Printing print = new FarPoint.Web.Spread.Printing();
-
             string pagename = "Timmetable_Analysis.aspx";
             string degreedetails = "Degree Report ";
 
@@ -192,7 +186,6 @@ public partial class Department_performance : System.Web.UI.Page
             Hat.Add("Degreedetails", "Department_Performance-" + ddlTest.SelectedItem.Text);
             Hat.Add("StudentWise Failure Mark ", "StudentWise Failure Mark ");
             Hashtable hatPrintInfo = new Hashtable();
-            hatPrintInfo.Clear();
             hatPrintInfo.Add("HeaderString", Hat);
             hatPrintInfo.Add("GridView", FpSpread1);
             hatPrintInfo.Add("DegreeDetails", degreedetails);
@@ -257,7 +250,7 @@ public partial class Department_performance : System.Web.UI.Page
                 {
                     Session["ExamName"] = ddlTest.SelectedItem.Value;
                     Session["batch"] = ddldepartment.SelectedItem.Value;
-                    string month = GetCorrespondingKey(Convert.ToString(ddlTest.SelectedItem.Text), "Part_Type");
+                    string month = GetCorrespondingKey(ddlTest.SelectedItem.Text, "Part_Type");
                     string queryt = "select E.Exam_year,E.Exam_month from Exam_type e,Exmtt em where e.exam_code=em.exam_code and e.criteria_no=" + month + "";
                     DataSet ds = da.select_method_wo_parameter(queryt, "Text");
                     if (ds.Tables[0].Rows.Count > 0)
@@ -346,14 +339,14 @@ public partial class Department_performance : System.Web.UI.Page
         if (grpstaff.Length == 2)
         {
             grpcode = Convert.ToInt16(grpstaff[1]);
-            GroupUser = grpstaff[0].ToString();
+            GroupUser = grpstaff[0];
         }
         ViewState["CollegeCode"] = collegecode;
         ViewState["GrpCode"] = grpcode;
         string college = "";
         if (ddlcollege.Items.Count > 0)
         {
-            college = ddlcollege.SelectedItem.Value.ToString();
+            college = ddlcollege.SelectedItem.Value;
         }
 
         string strdegree = "";
@@ -456,8 +449,8 @@ public partial class Department_performance : System.Web.UI.Page
         {
             if (item.Selected == true)
             {
-                cblDepartment.Text = item.Text.ToString();
-                ddldepartment.Text = item.Text.ToString();
+                cblDepartment.Text = item.Text;
+                ddldepartment.Text = item.Text;
             }
             else
             {
@@ -471,13 +464,13 @@ public partial class Department_performance : System.Web.UI.Page
             {
                 if (item.Selected == true)
                 {
-                    cblDepartment.Text = item.Text.ToString();
-                    ddldepartment.Text = item.Text.ToString();
-                    Session["Dept_Name"] = item.Text.ToString();
+                    cblDepartment.Text = item.Text;
+                    ddldepartment.Text = item.Text;
+                    Session["Dept_Name"] = item.Text;
                 }
                 else
                 {
-                    Session["Dept_Name"] = item.Text.ToString();
+                    Session["Dept_Name"] = item.Text;
 
                 }
             }
