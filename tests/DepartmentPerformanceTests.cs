@@ -2,7 +2,7 @@ using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Xunit;
 
-/// <summary>The jobs of MarkMod/Department_performance.aspx, over HTTP through the sign-in page, on tests/data.sql.</summary>
+/// <summary>MarkMod/Department_performance.aspx, over HTTP through the sign-in page, on tests/data.sql.</summary>
 public class DepartmentPerformanceTests
 {
     readonly Browser browser = new Browser();
